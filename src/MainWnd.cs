@@ -419,9 +419,10 @@ namespace IxveVia
             // version.php must return JSON with an integer "timestamp". Servers reporting a value
             // at or below 1538016987 get the password menu hidden.
             JObject json = JObject.Parse(GetWebPageResponse("http://" + logIp + ":" + logPort + "/version.php"));
-            // The true flag searches nested items. menu_chgpwd sits inside menu_control's
-            // drop-down, not at the top level of menuStrip1. items[0] assumes the item is found.
-            var items = menuStrip1.Items.Find("menu_chgpwd", true);
+            // menu_chgpwd sits inside menu_control's drop-down, not at the top level of
+            // menuStrip1, and Mono's Find does not search nested drop-downs, so the search starts
+            // there. items[0] assumes the item is found.
+            var items = menu_control.DropDownItems.Find("menu_chgpwd", true);
             if (int.Parse(json["timestamp"].ToString()) <= 1538016987)
             {
                 items[0].Visible = false;
@@ -435,7 +436,7 @@ namespace IxveVia
             relist();
         }
 
-        private static string GetWebPageResponse(String uriArg)
+        internal static string GetWebPageResponse(String uriArg)
         {
             try
             {
