@@ -107,9 +107,9 @@ namespace IxveVia.Tests
             return text;
         }
 
-        public static string Login(int port, string user, string password)
+        public static string Login(int port, string user, string password, LoginWnd login = null)
         {
-            var login = new LoginWnd();
+            login = login ?? new LoginWnd();
             login.Show();
             Get<TextBox>(login, "text_port").Text = port.ToString();
             Get<TextBox>(login, "text_user").Text = user;

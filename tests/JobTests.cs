@@ -22,15 +22,21 @@ namespace IxveVia.Tests
         }
 
         [Fact]
-        public void StartOpensLoginAndClosingItEndsTheProgram()
+        public void StartOpensLoginAndClosingALaterLoginEndsTheProgram()
         {
+            Sample("start");
             OnUi(() =>
             {
-                var timer = new System.Windows.Forms.Timer { Interval = 500 };
-                timer.Tick += (s, e) => { timer.Stop(); Open<LoginWnd>()?.Close(); };
+                var timer = new System.Windows.Forms.Timer { Interval = 300 };
+                timer.Tick += (s, e) =>
+                {
+                    timer.Stop();
+                    Assert.Null(Login(Port, "demo", "123456", Open<LoginWnd>()));
+                    Get<ToolStripMenuItem>(Open<MainWnd>(), "注销ToolStripMenuItem").PerformClick();
+                    Open<LoginWnd>().Close();
+                };
                 timer.Start();
                 typeof(LoginWnd).Assembly.EntryPoint.Invoke(null, null);
-                Assert.False(timer.Enabled);
             });
         }
 
