@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
@@ -8,7 +7,6 @@ using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using IxveVia;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]

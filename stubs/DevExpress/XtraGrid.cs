@@ -55,6 +55,18 @@ namespace DevExpress.XtraGrid
             (mainView as GridView)?.ApplyOptions();
             base.OnDataSourceChanged(e);
         }
+
+        protected override void OnCellPainting(DataGridViewCellPaintingEventArgs e)
+        {
+            base.OnCellPainting(e);
+            // Mono draws header text at the left whatever its alignment, so centred headers are drawn here.
+            if (e.Handled || e.RowIndex != -1 || e.ColumnIndex < 0 || ColumnHeadersDefaultCellStyle.Alignment != DataGridViewContentAlignment.MiddleCenter)
+                return;
+            e.PaintBackground(e.ClipBounds, false);
+            TextRenderer.DrawText(e.Graphics, Convert.ToString(e.FormattedValue), e.CellStyle.Font, e.CellBounds, e.CellStyle.ForeColor,
+                TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+            e.Handled = true;
+        }
     }
 }
 

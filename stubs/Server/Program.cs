@@ -4,6 +4,7 @@
 // Usage: Server PORT [TIMESTAMP]   (TIMESTAMP is what version.php answers)
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -29,8 +30,7 @@ namespace IxveVia.Server
             while (true)
             {
                 HttpListenerContext context = listener.GetContext();
-                var query = context.Request.QueryString;
-                string answer = Answer(context.Request.Url.AbsolutePath, query["usern"] ?? "", query["userp"], query, users, timestamp);
+                string answer = Answer(context.Request.Url.AbsolutePath, context.Request.QueryString, users, timestamp);
                 byte[] body = Encoding.UTF8.GetBytes(answer);
                 context.Response.ContentType = "application/json";
                 context.Response.OutputStream.Write(body, 0, body.Length);
@@ -44,9 +44,9 @@ namespace IxveVia.Server
             public string[] Ports;
         }
 
-        private static string Answer(string path, string name, string password, System.Collections.Specialized.NameValueCollection query,
-            Dictionary<string, User> users, long timestamp)
+        private static string Answer(string path, NameValueCollection query, Dictionary<string, User> users, long timestamp)
         {
+            string name = query["usern"] ?? "", password = query["userp"];
             User user;
             bool known = users.TryGetValue(name, out user);
             switch (path)
