@@ -417,13 +417,13 @@ namespace IxveVia
         private void MainWnd_Shown(object sender, EventArgs e)
         {
             // version.php must return JSON with an integer "timestamp". Servers reporting a value
-            // at or below 1538016987 get the password menu hidden.
+            // at or below 1538016987, or none (not reached), get the password menu hidden.
             JObject json = JObject.Parse(GetWebPageResponse("http://" + logIp + ":" + logPort + "/version.php"));
             // menu_chgpwd sits inside menu_control's drop-down, not at the top level of
             // menuStrip1, and Mono's Find does not search nested drop-downs, so the search starts
             // there. items[0] assumes the item is found.
             var items = menu_control.DropDownItems.Find("menu_chgpwd", true);
-            if (int.Parse(json["timestamp"].ToString()) <= 1538016987)
+            if (int.Parse((json["timestamp"] ?? 0).ToString()) <= 1538016987)
             {
                 items[0].Visible = false;
             }
@@ -446,8 +446,9 @@ namespace IxveVia
                 // Applies to GetResponse. Callers run on the UI thread, so each request can hold
                 // the window for up to 2000 ms.
                 request.Timeout = 2000;
-                StreamReader sr = new StreamReader(request.GetResponse().GetResponseStream());
-                return sr.ReadToEnd();
+                using (WebResponse response = request.GetResponse())
+                using (StreamReader sr = new StreamReader(response.GetResponseStream()))
+                    return sr.ReadToEnd();
             }
             catch (WebException)
             {

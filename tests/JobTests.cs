@@ -73,6 +73,7 @@ namespace IxveVia.Tests
                 Assert.Equal(new[] { "序号", "图标", "硬件名称", "描述", "状态", "操作" },
                     grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.HeaderText));
                 Assert.Equal(3, grid.Rows.Count);
+                Assert.False(Get<Control>(main, "panel1").Bounds.IntersectsWith(Get<Control>(main, "panel2").Bounds));
             });
         }
 
@@ -85,6 +86,10 @@ namespace IxveVia.Tests
             {
                 Assert.True(Get<ToolStripMenuItem>(LoginMain(Port), "menu_chgpwd").Available);
                 Assert.False(Get<ToolStripMenuItem>(LoginMain(oldServer), "menu_chgpwd").Available);
+                var unreached = new MainWnd { logIp = "127.0.0.1", logPort = "1" };
+                unreached.Show();
+                Pump();
+                Assert.False(Get<ToolStripMenuItem>(unreached, "menu_chgpwd").Available);
             });
         }
 
