@@ -475,7 +475,7 @@ namespace IxveVia
             // stay identical apart from the class used.
             if (IntPtr.Size == 4)
             {
-                if (HandleClient != (IntPtr)0)
+                if (HandleClient != IntPtr.Zero)
                 {
                     // The old enumeration is released before a new handle is written into the same
                     // field.
@@ -488,7 +488,7 @@ namespace IxveVia
             }
             else
             {
-                if (HandleClient != (IntPtr)0)
+                if (HandleClient != IntPtr.Zero)
                 {
                     u2ec64.ClientRemoveEnumOfRemoteDev(HandleClient);
                 }
@@ -508,7 +508,7 @@ namespace IxveVia
             for (int Index = 0; BuildClientName(Handle, Index, out obj_Name); ++Index)
             {
                 // 取出远端设备ID
-                string Name = Regex.Split(new ArrayList(obj_Name.ToString().Split(new string[] { "(" }, StringSplitOptions.None))[0].ToString(), @"\: port", RegexOptions.IgnoreCase)[1].ToString().Trim(); ;
+                string Name = Regex.Split(obj_Name.ToString().Split(new string[] { "(" }, StringSplitOptions.None)[0], @"\: port", RegexOptions.IgnoreCase)[1].Trim();
                 foreach (DictionaryEntry de in PortList)
                 {
                     // A device is listed only when PortList holds "1-" + Name, such as "1-4.3".
@@ -569,7 +569,6 @@ namespace IxveVia
         // 检查远端设备状态
         private Hashtable chkstats(Int32 sindex)
         {
-            Int32 m_sindex = (Int32)sindex;
             Int32 stats = 0;
             Hashtable statinfo = new Hashtable();
             object tprt = null;
@@ -579,10 +578,10 @@ namespace IxveVia
             if (IntPtr.Size == 4)
             {
                 // When this settings query fails, the returned table is empty.
-                if (u2ec.ClientGetRemoteDevNetSettings(HandleClient, m_sindex, out raiseflags))
+                if (u2ec.ClientGetRemoteDevNetSettings(HandleClient, sindex, out raiseflags))
                 {
-                    u2ec.ClientGetStateRemoteDev(HandleClient, m_sindex, out stats, out gettime);
-                    u2ec.ClientGetStateSharedDevice(HandleClient, m_sindex, out hostrecvind, out tprt);
+                    u2ec.ClientGetStateRemoteDev(HandleClient, sindex, out stats, out gettime);
+                    u2ec.ClientGetStateSharedDevice(HandleClient, sindex, out hostrecvind, out tprt);
                     // A raw state of 2 stays 2. Otherwise a non-empty shared-device host string
                     // lifts 1 to 4 and anything else to 3. "Host" is stored in every case.
                     if (2 == stats)
@@ -606,10 +605,10 @@ namespace IxveVia
             }
             else
             {
-                if (u2ec64.ClientGetRemoteDevNetSettings(HandleClient, m_sindex, out raiseflags))
+                if (u2ec64.ClientGetRemoteDevNetSettings(HandleClient, sindex, out raiseflags))
                 {
-                    u2ec64.ClientGetStateRemoteDev(HandleClient, m_sindex, out stats, out gettime);
-                    u2ec64.ClientGetStateSharedDevice(HandleClient, m_sindex, out hostrecvind, out tprt);
+                    u2ec64.ClientGetStateRemoteDev(HandleClient, sindex, out stats, out gettime);
+                    u2ec64.ClientGetStateSharedDevice(HandleClient, sindex, out hostrecvind, out tprt);
 
                     if (2 == stats)
                     {
@@ -728,7 +727,7 @@ namespace IxveVia
             V += " | ";
             // The "callback:" prefix is added only when the settings text contains neither "RDP"
             // nor a colon.
-            if (!(TransStr.ToString().Contains("RDP") || description.Contains((char)(':'))))
+            if (!(description.Contains("RDP") || description.Contains(':')))
                 V += "callback:";
             V += description;
             if (IntPtr.Size == 4)
@@ -767,7 +766,7 @@ namespace IxveVia
         {
             string columnName = e.Column.FieldName;
             string _val = e.Value.ToString();
-            if (columnName.ToString() == "ONOFF")
+            if (columnName == "ONOFF")
             {
                 // Reads the focused row, which is taken to be the row being toggled.
                 string USBID = gridView1.GetFocusedRowCellValue("USBID").ToString();
@@ -777,7 +776,7 @@ namespace IxveVia
                 if (IntPtr.Size == 4)
                 {
                     // e.Value is the toggle's boolean, and its text is "True" or "False".
-                    if (_val.ToString() == "True")
+                    if (_val == "True")
                     {
                         object Name = null;
                         // Adds first, then starts only when a name can still be built for that
@@ -803,7 +802,7 @@ namespace IxveVia
                 }
                 else
                 {
-                    if (_val.ToString() == "True")
+                    if (_val == "True")
                     {
                         object Name = null;
                         u2ec64.ClientAddRemoteDev(HandleClient, ID);
