@@ -21,16 +21,16 @@ namespace IxveVia
             int result = int.Parse(json["result"].ToString());
             if (result == 0)
             {
-                MainWnd dis1 = new MainWnd();
-                dis1.logIp = ip;
-                dis1.logPort = port;
-                dis1.logUser = text_user.Text.Trim();
-                dis1.logPwd = text_pwd.Text;
+                MainWnd mainWnd = new MainWnd();
+                mainWnd.logIp = ip;
+                mainWnd.logPort = port;
+                mainWnd.logUser = text_user.Text.Trim();
+                mainWnd.logPwd = text_pwd.Text;
                 foreach (JToken p in json["ports"])
                 {
-                    dis1.PortList[p.ToString()] = p.ToString();
+                    mainWnd.PortList[p.ToString()] = p.ToString();
                 }
-                dis1.Show();
+                mainWnd.Show();
                 this.Hide();
             }
             else if (result == 999)

@@ -525,18 +525,18 @@ namespace IxveVia
                         // Without a "/", the whole text becomes ServerName and Host stays empty.
                         int pFrom = SplitDevName[0].IndexOf(beginStr) + beginStr.Length;
                         int pTo = SplitDevName[0].IndexOf(endStr);
-                        String[] xy = SplitDevName[0].Substring(pFrom, pTo - pFrom).Split(
+                        String[] hostAndName = SplitDevName[0].Substring(pFrom, pTo - pFrom).Split(
                         new char[] { '/' });
                         String ServerName = "", Host = "", Status = "空闲中";
-                        if (xy.Length > 1)
+                        if (hostAndName.Length > 1)
                         {
-                            ServerName = xy[1].Trim();
-                            Host = xy[0].Trim();
+                            ServerName = hostAndName[1].Trim();
+                            Host = hostAndName[0].Trim();
                         }
                         else
                         {
                             Host = "";
-                            ServerName = xy[0].Trim();
+                            ServerName = hostAndName[0].Trim();
                         }
 
                         bool onoff = false;
@@ -544,16 +544,16 @@ namespace IxveVia
                         // host, 4 connecting while another host holds it. The toggle shows on for
                         // 1, 2 and 4. An empty table means "stats" is not an int, so the device
                         // shows idle.
-                        Hashtable a = chkstats(Index);
-                        object stats = a["stats"];
+                        Hashtable statinfo = chkstats(Index);
+                        object stats = statinfo["stats"];
                         if (stats is int)
                             switch ((int)stats)
                             {
                                 case 0: onoff = false; Status = "空闲中"; break;
                                 case 1: onoff = true; Status = "连接中"; break;
                                 case 2: onoff = true; Status = "已连接"; break;
-                                case 3: onoff = false; Status = "占用中:" + a["Host"]; break;
-                                case 4: onoff = true; Status = "排队中:" + a["Host"]; break;
+                                case 3: onoff = false; Status = "占用中:" + statinfo["Host"]; break;
+                                case 4: onoff = true; Status = "排队中:" + statinfo["Host"]; break;
                             }
                         else
                             Status = "空闲中";
@@ -571,17 +571,17 @@ namespace IxveVia
         {
             Int32 stats = 0;
             Hashtable statinfo = new Hashtable();
-            object tprt = null;
-            object raiseflags = null;
+            object host = null;
+            object netSettings = null;
             Int32 hostrecvind = 0;
             object gettime = null;
             if (IntPtr.Size == 4)
             {
                 // When this settings query fails, the returned table is empty.
-                if (u2ec.ClientGetRemoteDevNetSettings(HandleClient, sindex, out raiseflags))
+                if (u2ec.ClientGetRemoteDevNetSettings(HandleClient, sindex, out netSettings))
                 {
                     u2ec.ClientGetStateRemoteDev(HandleClient, sindex, out stats, out gettime);
-                    u2ec.ClientGetStateSharedDevice(HandleClient, sindex, out hostrecvind, out tprt);
+                    u2ec.ClientGetStateSharedDevice(HandleClient, sindex, out hostrecvind, out host);
                     // A raw state of 2 stays 2. Otherwise a non-empty shared-device host string
                     // lifts 1 to 4 and anything else to 3. "Host" is stored in every case.
                     if (2 == stats)
@@ -591,24 +591,24 @@ namespace IxveVia
                     else if (1 == stats)
                     {
                         statinfo["stats"] = 1;
-                        if (tprt.ToString().Trim() != "")
+                        if (host.ToString().Trim() != "")
                             statinfo["stats"] = 4;
                     }
                     else
                     {
                         statinfo["stats"] = 0;
-                        if (tprt.ToString().Trim() != "")
+                        if (host.ToString().Trim() != "")
                             statinfo["stats"] = 3;
                     }
-                    statinfo["Host"] = tprt;
+                    statinfo["Host"] = host;
                 }
             }
             else
             {
-                if (u2ec64.ClientGetRemoteDevNetSettings(HandleClient, sindex, out raiseflags))
+                if (u2ec64.ClientGetRemoteDevNetSettings(HandleClient, sindex, out netSettings))
                 {
                     u2ec64.ClientGetStateRemoteDev(HandleClient, sindex, out stats, out gettime);
-                    u2ec64.ClientGetStateSharedDevice(HandleClient, sindex, out hostrecvind, out tprt);
+                    u2ec64.ClientGetStateSharedDevice(HandleClient, sindex, out hostrecvind, out host);
 
                     if (2 == stats)
                     {
@@ -617,16 +617,16 @@ namespace IxveVia
                     else if (1 == stats)
                     {
                         statinfo["stats"] = 1;
-                        if (tprt.ToString().Trim() != "")
+                        if (host.ToString().Trim() != "")
                             statinfo["stats"] = 4;
                     }
                     else
                     {
                         statinfo["stats"] = 0;
-                        if (tprt.ToString().Trim() != "")
+                        if (host.ToString().Trim() != "")
                             statinfo["stats"] = 3;
                     }
-                    statinfo["Host"] = tprt;
+                    statinfo["Host"] = host;
                 }
             }
             return statinfo;
@@ -637,48 +637,48 @@ namespace IxveVia
             // Columns lookups below depend on those columns existing, and the names must match the
             // properties.
             gridControl1.DataSource = list;
-            Customer ctm1 = new Customer();
+            Customer customer = new Customer();
             gridView1.RowHeight = 60;
             /* ID */
-            ctm1.ID = id;
+            customer.ID = id;
             gridView1.Columns["ID"].OptionsColumn.AllowEdit = false;
             gridView1.Columns["ID"].Visible = false;
             /* USB序号 */
-            ctm1.USBID = usbid;
+            customer.USBID = usbid;
             gridView1.Columns["USBID"].OptionsColumn.AllowEdit = false;
             gridView1.Columns["USBID"].Caption = "序号";
             gridView1.Columns["USBID"].Width = 40;
             gridView1.Columns["USBID"].AppearanceCell.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
             /* 图片 */
-            ctm1.IMAGE = imageCollection1.Images[imgindex];
+            customer.IMAGE = imageCollection1.Images[imgindex];
             gridView1.Columns["IMAGE"].OptionsColumn.AllowEdit = false;
             gridView1.Columns["IMAGE"].Caption = "图标";
             gridView1.Columns["IMAGE"].Width = 40;
             /* USB名称 */
-            ctm1.USBNAME = usbname;
+            customer.USBNAME = usbname;
             gridView1.Columns["USBNAME"].OptionsColumn.AllowEdit = false;
             gridView1.Columns["USBNAME"].Caption = "硬件名称";
             /* USB描述 */
-            ctm1.CONTENT = content;
+            customer.CONTENT = content;
             gridView1.Columns["CONTENT"].OptionsColumn.AllowEdit = false;
             gridView1.Columns["CONTENT"].Caption = "描述";
             /* 状态 */
-            ctm1.STATUS = status;
+            customer.STATUS = status;
             gridView1.Columns["STATUS"].OptionsColumn.AllowEdit = false;
             gridView1.Columns["STATUS"].Caption = "状态";
             gridView1.Columns["STATUS"].Width = 160;
             gridView1.Columns["STATUS"].AppearanceCell.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
             /* 开关 */
-            ctm1.ONOFF = onoff;
+            customer.ONOFF = onoff;
             // A fresh toggle editor replaces the previous one for each row added. Changing it
             // raises CellValueChanging, which connects or releases.
-            DevExpress.XtraEditors.Repository.RepositoryItemToggleSwitch ToggleSwitch = new DevExpress.XtraEditors.Repository.RepositoryItemToggleSwitch();
-            gridView1.Columns["ONOFF"].ColumnEdit = ToggleSwitch;
+            DevExpress.XtraEditors.Repository.RepositoryItemToggleSwitch toggleSwitch = new DevExpress.XtraEditors.Repository.RepositoryItemToggleSwitch();
+            gridView1.Columns["ONOFF"].ColumnEdit = toggleSwitch;
             gridView1.Columns["ONOFF"].Caption = "操作";
             gridView1.Columns["ONOFF"].Width = 100;
 
             gridView1.Appearance.HeaderPanel.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
-            list.Add(ctm1);
+            list.Add(customer);
         }
 
         /// <summary>
@@ -688,10 +688,10 @@ namespace IxveVia
         /// </summary>
         bool BuildClientName(IntPtr Context, int Index, out object Name)
         {
-            object V1;
+            object remoteName;
             if (IntPtr.Size == 4)
             {
-                if (!u2ec.ClientGetRemoteDevName(HandleClient, Index, out V1))
+                if (!u2ec.ClientGetRemoteDevName(HandleClient, Index, out remoteName))
                 {
                     Name = null;
                     return false;
@@ -699,7 +699,7 @@ namespace IxveVia
             }
             else
             {
-                if (!u2ec64.ClientGetRemoteDevName(HandleClient, Index, out V1))
+                if (!u2ec64.ClientGetRemoteDevName(HandleClient, Index, out remoteName))
                 {
                     Name = null;
                     return false;
@@ -707,10 +707,10 @@ namespace IxveVia
 
             }
 
-            string V = V1.ToString();
+            string clientName = remoteName.ToString();
             // An empty name becomes 未知, so the first field is never empty.
-            if (V.Length == 0)
-                V = "未知";
+            if (clientName.Length == 0)
+                clientName = "未知";
             String description;
             Object TransStr = null;
             if (IntPtr.Size == 4)
@@ -724,27 +724,27 @@ namespace IxveVia
             object status = null;
             Int32 state = 0;
             description = TransStr.ToString();
-            V += " | ";
+            clientName += " | ";
             // The "callback:" prefix is added only when the settings text contains neither "RDP"
             // nor a colon.
             if (!(description.Contains("RDP") || description.Contains(':')))
-                V += "callback:";
-            V += description;
+                clientName += "callback:";
+            clientName += description;
             if (IntPtr.Size == 4)
             {
                 // The connected suffix needs state 2 and non-empty settings.
                 if (u2ec.ClientGetStateRemoteDev(HandleClient, Index, out state, out status))
                     if (state == 2 && description.Length > 0)
-                        V += " | 已连接";
+                        clientName += " | 已连接";
             }
             else
             {
                 if (u2ec64.ClientGetStateRemoteDev(HandleClient, Index, out state, out status))
                     if (state == 2 && description.Length > 0)
-                        V += " | 已连接";
+                        clientName += " | 已连接";
             }
 
-            Name = V;
+            Name = clientName;
             return true;
         }
 
@@ -765,7 +765,7 @@ namespace IxveVia
         private void gridView1_CellValueChanging(object sender, DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs e)
         {
             string columnName = e.Column.FieldName;
-            string _val = e.Value.ToString();
+            string value = e.Value.ToString();
             if (columnName == "ONOFF")
             {
                 // Reads the focused row, which is taken to be the row being toggled.
@@ -776,7 +776,7 @@ namespace IxveVia
                 if (IntPtr.Size == 4)
                 {
                     // e.Value is the toggle's boolean, and its text is "True" or "False".
-                    if (_val == "True")
+                    if (value == "True")
                     {
                         object Name = null;
                         // Adds first, then starts only when a name can still be built for that
@@ -802,7 +802,7 @@ namespace IxveVia
                 }
                 else
                 {
-                    if (_val == "True")
+                    if (value == "True")
                     {
                         object Name = null;
                         u2ec64.ClientAddRemoteDev(HandleClient, ID);
@@ -859,20 +859,20 @@ namespace IxveVia
 
             // Passes the current connection and credentials on. Show is non-modal, so this window
             // stays usable.
-            PwdWnd dis1 = new PwdWnd();
-            dis1.logIp = this.logIp;
-            dis1.logUser = this.logUser;
-            dis1.logPwd = this.logPwd;
-            dis1.logPort = this.logPort;
+            PwdWnd pwdWnd = new PwdWnd();
+            pwdWnd.logIp = this.logIp;
+            pwdWnd.logUser = this.logUser;
+            pwdWnd.logPwd = this.logPwd;
+            pwdWnd.logPort = this.logPort;
 
-            dis1.Show();
+            pwdWnd.Show();
         }
 
         private void 注销ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // Hides rather than closes, because FormClosed would exit the application.
-            LoginWnd dis1 = new LoginWnd();
-            dis1.Show();
+            LoginWnd loginWnd = new LoginWnd();
+            loginWnd.Show();
             timer1.Stop();
             list.Clear();
             // Raises EditValueChanged, which resets the interval to 30000 ms. Unchecking then
