@@ -7,7 +7,7 @@ using static IxveVia.Tests.Harness;
 
 namespace IxveVia.Tests
 {
-    public class JobTests
+    public class WindowTests
     {
         static readonly int Port = StartServer();
 
